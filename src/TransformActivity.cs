@@ -6,7 +6,6 @@ using Android.Content;
 using Android.Database;
 using Android.Graphics;
 using Android.Graphics.Drawables;
-using Android.Hardware;
 using Android.Net;
 using Android.OS;
 using Android.Runtime;

@@ -22,10 +22,10 @@ namespace WhiteSmile
         {       
         try{
              base.OnCreate(bundle);
-             base.SetContentView (WhiteSmile.Resource.Layout.CompareTemplate);
-            Layout=FindViewById<FrameLayout>(WhiteSmile.Resource.Id.FrameLayoutContainer);
-            _ImageView=FindViewById<ImageView>(WhiteSmile.Resource.Id.imageView1);
-            Slider=FindViewById<SeekBar>(WhiteSmile.Resource.Id.seekBar1);
+             base.SetContentView (WhiteSmile.Resource.Layout.Whitening);
+            Layout=FindViewById<FrameLayout>(WhiteSmile.Resource.Id.whitening_layout);
+            _ImageView=FindViewById<ImageView>(WhiteSmile.Resource.Id.whitening_image);
+            Slider=FindViewById<SeekBar>(WhiteSmile.Resource.Id.whitening_slider);
             
             SetImage();
 
@@ -45,9 +45,9 @@ namespace WhiteSmile
             animation.Duration=1000;
 			animation.StartOffset=2000;
 			animation.FillAfter=true;
-			FindViewById<ImageView>(WhiteSmile.Resource.Id.compareImage).StartAnimation(animation);
+			FindViewById<ImageView>(WhiteSmile.Resource.Id.whitening_splash).StartAnimation(animation);
 			
-            FindViewById<ImageView>(WhiteSmile.Resource.Id.save).Click+=(object sender, EventArgs e)=>
+            FindViewById<ImageView>(WhiteSmile.Resource.Id.whitening_next).Click+=(object sender, EventArgs e)=>
             {
             	handleSave();
             };

@@ -1,0 +1,31 @@
+using Android.Views.Animations;
+using Android.Widget;
+using Xunit;
+
+namespace WhiteSmile.Tests
+{
+	public class StartTests : PhoneTest
+	{
+		[Fact]
+		public void StartShowsTheMainScreenWithItsButtonsFadingIn()
+		{
+			Assert.IsType<MainActivity>(Top);
+			Assert.Equal("WhiteSmile", Top.Title);
+			foreach (int id in new[] { Resource.Id.imageButton1, Resource.Id.imageButton2, Resource.Id.imageButton3 }) {
+				var fade = Assert.IsType<AlphaAnimation>(Top.FindViewById<ImageButton>(id).Animation);
+				Assert.Equal((0f, 1f, 750L), (fade.FromAlpha, fade.ToAlpha, fade.Duration));
+			}
+		}
+
+		[Fact]
+		public void InfoOpensEachPageWithItsTitle()
+		{
+			Assert.Equal("screen: InfoActivity \"Informationen\"", Run("tap imageButton3"));
+			Assert.Equal("screen: InfoDetailActivity \"Informationen\"", Run("tap info_info"));
+			Assert.Equal("screen: HelpActivity \"Hilfe\"", Run("back", "tap info_help"));
+			Assert.Equal("screen: HowActivity \"Behandlungen\"", Run("back", "tap info_how"));
+			Assert.Equal("screen: HomeWhiteningActivity \"Aufhellen zu Hause\"", Run("tap hw_btn"));
+			Assert.Equal("screen: LightWhiteningActivity \"Aufhellen mit Licht\"", Run("back", "tap lw_btn"));
+		}
+	}
+}
