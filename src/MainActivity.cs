@@ -85,11 +85,13 @@ namespace WhiteSmile
 			var animation = new AlphaAnimation(0.0f,1.0f)
 				{ Duration = 750L, FillAfter=true, StartOffset = 0};
 			camButton.StartAnimation(animation);		
-			// One animation object is shared, so each StartOffset is set just before the next
-			// button starts; this staggers the fade-ins by 500 ms.
-			animation.StartOffset = 500L;
+			// An animation reads its StartOffset when it runs, so each button gets one of its own;
+			// this staggers the fade-ins by 500 ms.
+			animation = new AlphaAnimation(0.0f,1.0f)
+				{ Duration = 750L, FillAfter=true, StartOffset = 500L};
 			libButton.StartAnimation(animation);
-			animation.StartOffset = 1000L;
+			animation = new AlphaAnimation(0.0f,1.0f)
+				{ Duration = 750L, FillAfter=true, StartOffset = 1000L};
 			infoButton.StartAnimation(animation);
 			
 		}

@@ -11,9 +11,11 @@ namespace WhiteSmile.Tests
 		{
 			Assert.IsType<MainActivity>(Top);
 			Assert.Equal("WhiteSmile", Top.Title);
-			foreach (int id in new[] { Resource.Id.imageButton1, Resource.Id.imageButton2, Resource.Id.imageButton3 }) {
-				var fade = Assert.IsType<AlphaAnimation>(Top.FindViewById<ImageButton>(id).Animation);
-				Assert.Equal((0f, 1f, 750L), (fade.FromAlpha, fade.ToAlpha, fade.Duration));
+			// camera, gallery and info, one after another
+			int[] buttons = { Resource.Id.imageButton1, Resource.Id.imageButton2, Resource.Id.imageButton3 };
+			for (int i = 0; i < 3; i++) {
+				var fade = Assert.IsType<AlphaAnimation>(Top.FindViewById<ImageButton>(buttons[i]).Animation);
+				Assert.Equal((0f, 1f, 750L, 500L * i), (fade.FromAlpha, fade.ToAlpha, fade.Duration, fade.StartOffset));
 			}
 		}
 
