@@ -152,7 +152,7 @@ public    class TransformableView<T>:View where T:Android.Views.View
 			// Jumps over 100 px in one event are dropped as glitches, such as a pointer switch;
 			// the position is still stored afterwards.
 			if(Math.Abs(changeX)>100 ||Math.Abs(changeY)>100)
-			return;
+			changeX=changeY=0;
 			Location.X+=changeX;
 			Location.Y+=changeY;
 		}

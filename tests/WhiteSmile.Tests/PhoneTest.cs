@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 
 using Android.App;
+using Android.Graphics;
 using Device;
+using SkiaSharp;
 using Xunit;
 
 // The app hands bitmaps on through static fields, and the phone is one
@@ -16,6 +18,8 @@ namespace WhiteSmile.Tests
 	/// </summary>
 	public abstract class PhoneTest
 	{
+		// 40 x 20, left half red, right half blue, Exif orientation 6
+		protected const string Photo = "smile6.jpg";
 		protected readonly string Storage = Directory.CreateTempSubdirectory("sdcard").FullName;
 
 		protected PhoneTest()
@@ -31,5 +35,22 @@ namespace WhiteSmile.Tests
 		}
 
 		protected static Activity Top => Host.Top;
+
+		protected static string Text(int id) => Top.Resources.GetString(id);
+
+		protected static SKBitmap Pixels(Bitmap bitmap)
+		{
+			var stream = new MemoryStream();
+			bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
+			return SKBitmap.Decode(stream.ToArray());
+		}
+
+		// Within what JPEG leaves of a colour
+		protected static void AssertColor(SKColor expected, SKColor actual)
+		{
+			Assert.True(Math.Abs(expected.Red - actual.Red) < 16 && Math.Abs(expected.Green - actual.Green) < 16
+				&& Math.Abs(expected.Blue - actual.Blue) < 16 && expected.Alpha == actual.Alpha,
+				"expected " + expected + ", found " + actual);
+		}
 	}
 }
