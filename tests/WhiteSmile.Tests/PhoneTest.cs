@@ -36,6 +36,13 @@ namespace WhiteSmile.Tests
 
 		protected static Activity Top => Host.Top;
 
+		// From a picture in the gallery, through the screens' buttons, to Compare
+		protected static string ToCompare(int whitening)
+		{
+			return Run("tap imageButton2", "gallery " + Photo, "tap transform_next", "tap select_next",
+				"slide whitening_slider " + whitening, "tap whitening_next");
+		}
+
 		protected static string Text(int id) => Top.Resources.GetString(id);
 
 		protected static SKBitmap Pixels(Bitmap bitmap)
@@ -44,6 +51,8 @@ namespace WhiteSmile.Tests
 			bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
 			return SKBitmap.Decode(stream.ToArray());
 		}
+
+		protected static int Lightness(SKColor c) => c.Red + c.Green + c.Blue;
 
 		// Within what JPEG leaves of a colour
 		protected static void AssertColor(SKColor expected, SKColor actual)
