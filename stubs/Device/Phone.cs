@@ -30,13 +30,12 @@ namespace Device
 
 		static string Report(Action action)
 		{
-			var lines = new List<string>();
 			try {
 				action();
 			} catch (Exception ex) {
 				Host.Events.Add("error: " + ex.Message);
 			}
-			lines.AddRange(Host.Events);
+			List<string> lines = Host.Events.ToList();
 			Host.Events.Clear();
 			lines.Add(Host.Top == null ? "screen: none" : string.Format("screen: {0} \"{1}\"", Host.Top.GetType().Name, Host.Top.Title));
 			return string.Join("\n", lines);
