@@ -70,6 +70,9 @@ namespace Device
 			case "cancel":
 				Host.Answer(Result.Canceled, null);
 				break;
+			case "turn":
+				Host.Recreate();
+				break;
 			case "back":
 				Host.Top.Finish();
 				break;

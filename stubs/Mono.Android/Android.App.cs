@@ -110,6 +110,11 @@ namespace Android.App
 			IsDestroyed = true;
 		}
 
+		// The views here keep no state of their own, so only the app's fields are saved
+		protected internal virtual void OnSaveInstanceState(Bundle outState)
+		{
+		}
+
 		// As on Android, the base has nothing to do with a result
 		protected internal virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
 		{
@@ -175,6 +180,22 @@ namespace Android.App
 			activity.Intent = intent;
 			Stack.Add(activity);
 			activity.OnCreate(null);
+		}
+
+		// The phone is turned: the top screen saves its state and is made anew from it, and an open
+		// request answers the new one
+		public static void Recreate()
+		{
+			Activity old = Top;
+			var state = new Bundle();
+			old.OnSaveInstanceState(state);
+			old.OnDestroy();
+			var activity = (Activity)Activator.CreateInstance(old.GetType());
+			activity.Intent = old.Intent;
+			Stack[Stack.Count - 1] = activity;
+			if (Request?.activity == old)
+				Request = (activity, Request.Value.requestCode, Request.Value.intent);
+			activity.OnCreate(state);
 		}
 
 		public static void Tap(string id)

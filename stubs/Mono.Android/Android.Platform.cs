@@ -8,8 +8,24 @@ using SkiaSharp;
 
 namespace Android.OS
 {
+	public interface IParcelable
+	{
+	}
+
+	// The state a screen saves before it is made anew
 	public class Bundle
 	{
+		private Dictionary<string, IParcelable> parcelables = new Dictionary<string, IParcelable>();
+
+		public void PutParcelable(string key, IParcelable value)
+		{
+			parcelables[key] = value;
+		}
+
+		public IParcelable GetParcelable(string key)
+		{
+			return parcelables.GetValueOrDefault(key);
+		}
 	}
 
 	public static class Environment
@@ -29,7 +45,7 @@ namespace Android.OS
 
 namespace Android.Net
 {
-	public class Uri
+	public class Uri : Android.OS.IParcelable
 	{
 		private string uri;
 
