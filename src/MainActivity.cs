@@ -67,6 +67,8 @@ namespace WhiteSmile
 		protected override void OnCreate (Bundle bundle)
 		{
 			base.OnCreate (bundle);
+			// The camera's target file outlives the screen being made anew while the camera is open
+			uri = (Android.Net.Uri) bundle?.GetParcelable ("uri");
 			
 			// Set our view from the "main" layout resource
 			SetContentView (Resource.Layout.Main);
@@ -99,6 +101,12 @@ namespace WhiteSmile
 		protected override void OnDestroy ()
 		{
 			base.OnDestroy ();
+		}
+		
+		protected override void OnSaveInstanceState (Bundle outState)
+		{
+			base.OnSaveInstanceState (outState);
+			outState.PutParcelable ("uri", uri);
 		}
 		
 		private string GetPathToImage (Android.Net.Uri uri)

@@ -165,8 +165,10 @@ namespace WhiteSmile
 		// recycle Bitmap
 		protected override void OnDestroy ()
 		{
-			// Frees the decoded photo's memory; any later use of CurrentImage fails.
-			ImageHelper.CurrentImage.Recycle();
+			// Frees the decoded photo's memory once the screen is left; any later use of CurrentImage
+			// fails. A screen made anew, after the phone is turned, still needs it.
+			if (IsFinishing)
+				ImageHelper.CurrentImage?.Recycle();
 			base.OnDestroy();
 		}
 		

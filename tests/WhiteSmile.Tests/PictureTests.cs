@@ -28,6 +28,18 @@ namespace WhiteSmile.Tests
 		}
 
 		[Fact]
+		public void TurningThePhoneKeepsTheCamerasFileAndThePhoto()
+		{
+			// the main screen is made anew while the camera is open
+			Run("tap imageButton1", "turn");
+			Assert.Equal("screen: TransformActivity \"Bild ausrichten\"", Run("camera " + Photo));
+
+			Assert.Equal("screen: TransformActivity \"Bild ausrichten\"", Run("turn"));
+			Run("tap transform_next");
+			AssertColor(SKColors.Red, Pixels(ImageHelper.TransformedImage).GetPixel(200, 200));
+		}
+
+		[Fact]
 		public void GalleryFindsThePicturesPathInTheMediaStore()
 		{
 			Assert.Equal("request: android.intent.action.CHOOSER\nscreen: MainActivity \"WhiteSmile\"", Run("tap imageButton2"));
@@ -62,6 +74,7 @@ namespace WhiteSmile.Tests
 			File.WriteAllText(Path.Combine(Storage, "note.txt"), "no picture");
 			string output = Run("tap imageButton2", "gallery " + Path.Combine(Storage, "note.txt"));
 			Assert.Contains("alert: " + Text(Resource.String.exception) + "\n", output);
+			Assert.Equal("screen: MainActivity \"WhiteSmile\"", Run("back"));
 
 			AlertHelper.ShowExceptionMessage(new Java.Lang.OutOfMemoryError(), Top);
 			Assert.Equal("alert: " + Text(Resource.String.oom), Assert.Single(Host.Events));
