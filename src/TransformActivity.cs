@@ -46,8 +46,9 @@ namespace WhiteSmile
 				// camera orientation.
 				ExifInterface ei = new ExifInterface(path);
 				int orientation = ei.GetAttributeInt (ExifInterface.TagOrientation, 0);
-				int imgHeight = ei.GetAttributeInt (ExifInterface.TagImageLength, 0);
-				int imgWidth = ei.GetAttributeInt (ExifInterface.TagImageWidth, 0);
+				// Without Exif sizes the bitmap's own are taken, else the scale factor divides by 0
+				int imgHeight = ei.GetAttributeInt (ExifInterface.TagImageLength, ImageHelper.CurrentImage.Height);
+				int imgWidth = ei.GetAttributeInt (ExifInterface.TagImageWidth, ImageHelper.CurrentImage.Width);
 				int rotation = 0;
 				
 				// rotate image depending on exif-info
@@ -130,8 +131,6 @@ namespace WhiteSmile
 		// Scales picture to device resolution
 		private void scaleImage (int width, int height)
 		{
-			// If Exif has no size, width or height is 0, and the scale factor becomes infinite or
-			// NaN.
 			DisplayMetrics dm = Resources.DisplayMetrics;
 			
 			// small: scale with width to fit no matter what screen-res

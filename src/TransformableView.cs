@@ -124,9 +124,8 @@ public    class TransformableView<T>:View where T:Android.Views.View
     {
     float deltaX =e.GetX(1)-e.GetX(0);
     float deltaY =e.GetY(1)-e.GetY(0);
-	// Atan folds angles into -90..90 degrees, so the angle jumps by 180 when the fingers cross
-	// vertical. If deltaX is 0, the division gives an infinity or NaN.
-	float value=(float) -RadianToDegree(Math.Atan(deltaY/deltaX));
+	// Atan2 keeps the whole turn, so fingers crossing vertical don't flip the view.
+	float value=(float) -RadianToDegree(Math.Atan2(deltaY,deltaX));
 		if(LastValues[4] != null)
 			if(Math.Abs(LastValues[4].Value - value) > .5f )
     			RotatingDegrees+=(LastValues[4].Value - value);

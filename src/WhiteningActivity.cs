@@ -82,6 +82,8 @@ namespace WhiteSmile
             }
             catch(Java.Lang.OutOfMemoryError)
             {
+               if(smaller)
+                   throw;
                CreateOverlay(true);
                return;
             }
