@@ -136,7 +136,7 @@ namespace WhiteSmile
 		{
 			border = new Paint();
             border.SetStyle(Paint.Style.Stroke);
-			border.Color = Color.Argb(255, 0, Convert.ToInt32("0x8B", 16), Convert.ToInt32("0xD2", 16));
+			border.Color = Color.Argb(255, 0, 0x8B, 0xD2);
             border.StrokeWidth = 3f;
 			// Centers the frame horizontally and puts it a little above the vertical middle (two
 			// thirds of its height above the center line).
