@@ -104,7 +104,7 @@ namespace WhiteSmile
     /// </summary>
     private class White:View
     {
-        public Paint color;
+        public Paint paint;
         public int Amount=50;
         private float width;
         private float height;
@@ -127,7 +127,7 @@ namespace WhiteSmile
         TranslationX=x;
         TranslationY=y;
         LayoutParameters=new ViewGroup.LayoutParams((int)_width,(int)_height);
-        color=new Paint();
+        paint=new Paint();
 
     }
     
@@ -158,35 +158,33 @@ namespace WhiteSmile
     
     private void DrawCanvas(Canvas canvas, float x, float y)
     {
-      int dynamicAmount=50;
-      int i=dynamicAmount/50;
       // Slider below 50 darkens with black and above 50 whitens. Alpha is half the distance from
       // 50: progress 80 gives alpha 15, and 20 gives 15 black.
-      int amount=Amount<50?0:255;
-      int dynamicAmount2=Amount<50?dynamicAmount-(i*Amount):(Amount-50)*i;
-      var whiteColor=Color.Argb((int)((float)dynamicAmount2/2),amount,amount,amount);
-      var whiteColorAlpha=Color.Argb(0,amount,amount,amount);
+      int shade=Amount<50?0:255;
+      int distance=Amount<50?50-Amount:Amount-50;
+      var glowColor=Color.Argb(distance/2,shade,shade,shade);
+      var clearColor=Color.Argb(0,shade,shade,shade);
       
-      	color.Dither=true;
+      	paint.Dither=true;
       	
       	int offset=8;
       	
       	// One pair of gradient circles per 18 px of width, e.g. width 180 gives 10 pairs.
-      	int maxRadii=getNumberOfCircles();
+      	int pairs=getNumberOfCircles();
       	
-      	Console.WriteLine(maxRadii);
-      	for(int counter=0;counter<maxRadii;counter++)
+      	Console.WriteLine(pairs);
+      	for(int counter=0;counter<pairs;counter++)
       	{
       
       		// Circles spread 8 px left and right of centre so the glow stretches across the width.
       		// Each fades from the colour to transparent over half the height.
-      		var shader=new RadialGradient((width/2)+(counter*offset)+x,(height/2)+y,height/2,whiteColor,whiteColorAlpha,Shader.TileMode.Clamp);
-        	color.SetShader(shader);
-        	canvas.DrawCircle((width/2)+(counter*offset)+x,(height/2)+y,height,color);
+      		var shader=new RadialGradient((width/2)+(counter*offset)+x,(height/2)+y,height/2,glowColor,clearColor,Shader.TileMode.Clamp);
+        	paint.SetShader(shader);
+        	canvas.DrawCircle((width/2)+(counter*offset)+x,(height/2)+y,height,paint);
         	
-        	shader=new RadialGradient((width/2)-(counter*offset)+x,(height/2)+y,height/2,whiteColor,whiteColorAlpha,Shader.TileMode.Clamp);
-        	color.SetShader(shader);
-        	canvas.DrawCircle((width/2)-(counter*offset)+x,(height/2)+y,height,color);
+        	shader=new RadialGradient((width/2)-(counter*offset)+x,(height/2)+y,height/2,glowColor,clearColor,Shader.TileMode.Clamp);
+        	paint.SetShader(shader);
+        	canvas.DrawCircle((width/2)-(counter*offset)+x,(height/2)+y,height,paint);
         }
     }
     
