@@ -87,7 +87,6 @@ namespace WhiteSmile
 				// Pinch rotation is turned off; turns come only from the rotate button, in 90°
 				// steps.
 				imageView.Rotate = false;
-				DisplayMetrics metrics = Resources.DisplayMetrics;
 
 				// refresh drawingcache
 				imageView.Invalidate();
@@ -135,8 +134,8 @@ namespace WhiteSmile
 			
 			// small: scale with width to fit no matter what screen-res
 			// big: scale with height using smallest side
-			float scaleFactor = height <= width ? (float)dm.WidthPixels / (float) width
-				: (float)dm.HeightPixels / (float) height;
+			float scaleFactor = height <= width ? (float)dm.WidthPixels / width
+				: (float)dm.HeightPixels / height;
 			
 			// scale image accordingly
 			imageView._View.Drawable.SetBounds(0, 0, (int) (width * scaleFactor),
