@@ -16,13 +16,13 @@ using Java.IO;
 
 namespace WhiteSmile
 {
-	// Activity which compares orininal and whitened image
+	// Activity which compares original and whitened image
 	[Activity(Label = "@string/compare_title")]			
 	public class CompareActivity : Activity
 	{
 		private ImageView image1,image2;
 		// Localized resources
-		private string button1,button2,button3,button4,button5;
+		private string saveWhitened,saveCompare,shareFb,shareTwitter,goToMenu;
 
 		// Activity created
 		protected override void OnCreate (Bundle bundle)
@@ -30,11 +30,11 @@ namespace WhiteSmile
 			base.OnCreate (bundle);
 			
 			// Resources from values-(lang)/string.xml
-			button1 = Resources.GetString(Resource.String.save_whitened);
-			button2 = Resources.GetString(Resource.String.save_compare);
-			button3 = Resources.GetString(Resource.String.share_fb);
-			button4 = Resources.GetString(Resource.String.share_twitter);
-			button5 = Resources.GetString(Resource.String.gotomenu);
+			saveWhitened = Resources.GetString(Resource.String.save_whitened);
+			saveCompare = Resources.GetString(Resource.String.save_compare);
+			shareFb = Resources.GetString(Resource.String.share_fb);
+			shareTwitter = Resources.GetString(Resource.String.share_twitter);
+			goToMenu = Resources.GetString(Resource.String.gotomenu);
 			
 			// Orientation of View, display in landscape-mode
 			RequestedOrientation = ScreenOrientation.Landscape;
@@ -51,9 +51,9 @@ namespace WhiteSmile
 		// Create Option-Menu
 		public override bool OnCreateOptionsMenu( IMenu menu )
 		{
-			menu.Add(button1);
-			menu.Add(button2);
-			menu.Add(button5);
+			menu.Add(saveWhitened);
+			menu.Add(saveCompare);
+			menu.Add(goToMenu);
 			
 			return base.OnCreateOptionsMenu(menu);
 		}
@@ -65,18 +65,18 @@ namespace WhiteSmile
 				
 				// Items are matched by their localized title text, so two menu strings with the
 				// same text would trigger the first matching branch.
-				if (item.TitleFormatted.ToString() == button1)
+				if (item.TitleFormatted.ToString() == saveWhitened)
 				{	// Save simple whitened picture
 					SaveImage(GetWhitenedImage());
 				}
-				else if (item.TitleFormatted.ToString() == button2) 
+				else if (item.TitleFormatted.ToString() == saveCompare) 
 				{	// Save compare picture
 					SaveImage(GetCompareImage());
 				}
-				else if (item.TitleFormatted.ToString() == button3 || item.TitleFormatted.ToString() == button4)
+				else if (item.TitleFormatted.ToString() == shareFb || item.TitleFormatted.ToString() == shareTwitter)
 				{	// Sharing is not offered
 				}
-				else if (item.TitleFormatted.ToString() == button5)
+				else if (item.TitleFormatted.ToString() == goToMenu)
 				{
 					// ClearTop removes the screens above the main menu from the stack, so Back
 					// from the menu does not return to this flow.
@@ -97,9 +97,7 @@ namespace WhiteSmile
 		private Bitmap GetWhitenedImage()
 		{
 			// add logo				
-			Bitmap result = InsertLogoIntoBitmap(ImageHelper.CompareImage);
-			
-			return result;
+			return InsertLogoIntoBitmap(ImageHelper.CompareImage);
 		}
 		
 		// Get Bitmap with Compare-Pictures
@@ -147,8 +145,7 @@ namespace WhiteSmile
 				
 			// image will be visible in the gallery
 			Intent scanFileIntent = new Intent(Intent.ActionMediaScannerScanFile);
-			Android.Net.Uri contentUri = Android.Net.Uri.FromFile(imagefile);
-			scanFileIntent.SetData(contentUri);
+			scanFileIntent.SetData(Android.Net.Uri.FromFile(imagefile));
 			this.SendBroadcast(scanFileIntent);
 		}
 		
