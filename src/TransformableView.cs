@@ -125,12 +125,12 @@ public    class TransformableView<T>:View where T:Android.Views.View
     float deltaX =e.GetX(1)-e.GetX(0);
     float deltaY =e.GetY(1)-e.GetY(0);
 	// Atan2 keeps the whole turn, so fingers crossing vertical don't flip the view.
-	float value=(float) -RadianToDegree(Math.Atan2(deltaY,deltaX));
+	float angle=(float) -RadianToDegree(Math.Atan2(deltaY,deltaX));
 		if(LastValues[4] != null)
-			if(Math.Abs(LastValues[4].Value - value) > .5f )
-    			RotatingDegrees+=(LastValues[4].Value - value);
+			if(Math.Abs(LastValues[4].Value - angle) > .5f )
+    			RotatingDegrees+=(LastValues[4].Value - angle);
     		
-    		LastValues[4]= value;
+    		LastValues[4]= angle;
     }
     
     private double RadianToDegree(double angle)
